@@ -1,0 +1,292 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Chases the player once within enemyActivationDistance, attacks inside attackDist, and removes
+/// EnemyDestroy 1.6 s after health reaches zero.
+/// </summary>
+[System.Serializable]
+public class StaticEnemyAIWolf : MonoBehaviour
+{
+	
+
+	public GameObject Health1;
+   public GUISkin guiSkin;
+	public EnemyScriptActiveDeactive_Wolf Activation;
+	public int maxHealthBarSize = 0;
+
+	
+
+	public AnimationClip runAnim;
+	public AnimationClip idleAnim;
+	public AnimationClip deathAnim;
+	public AnimationClip attackAnim;
+	public AnimationClip attackAnim1;
+
+	/// <summary>
+	/// Static, so every wolf shares this one health value and every bar shows it.
+	/// </summary>
+	[System.NonSerialized]
+	public static int enemyHealth;
+	
+	public Transform player;
+	public Transform model;
+	
+	private Transform _me;
+	
+	public Transform enemyForDist;
+	public Transform playerForDist;
+	
+	public float localSpeed = 5;
+	
+	public float attackDist = 5;	
+	public Transform checkHitByEnemy;
+	public Transform playerh;
+	
+	float tempspeed;
+	
+	float time;
+	
+	public float x = 2;
+	
+	bool isZombieHit;
+	bool isZombieRun;
+	
+	[System.NonSerialized]
+	public static bool isZombieHitPlayer;
+	[System.NonSerialized]
+	public static bool isDrawBloodTexture;
+	
+	/// <summary>
+	/// Also static, so clearing it on one death stops attacks in every wolf.
+	/// </summary>
+	[System.NonSerialized]
+	public static bool Attack_bool = true;
+	[System.NonSerialized]
+	public static int enemyActivationDistance = 40;
+	
+	[System.NonSerialized]
+	public static bool healthBar;
+	[System.NonSerialized]
+	public static bool playerhealth;
+	public GameObject EnemyDestroy;
+	
+	public GameObject oposite;
+	public Animation anim;
+
+	
+	public void Start ()
+	{
+		Attack_bool = true;
+		
+		// The int cast truncates, so a starting bar width of 1.8 gives 1.
+		maxHealthBarSize = (int) Health1.transform.localScale.x;
+		Health1.SetActive(true);
+
+		anim = GetComponent<Animation>();
+		
+		gameObject.GetComponent<Rigidbody>().useGravity  = true;
+	
+		player = GameObject.Find("Player").transform;
+		playerForDist = GameObject.FindWithTag("Player").transform;
+	
+		
+		tempspeed = localSpeed;
+		
+		if(!_me) _me = transform;		
+		
+		// Once-wrapped clips stop after one pass instead of repeating.
+		model.GetComponent<Animation>()[attackAnim.name].wrapMode = WrapMode.Once;						
+		model.GetComponent<Animation>()[attackAnim1.name].wrapMode = WrapMode.Once;
+		model.GetComponent<Animation>()[idleAnim.name].wrapMode = WrapMode.Once;						
+		model.GetComponent<Animation>()[deathAnim.name].wrapMode = WrapMode.Once;
+
+		
+		
+	}
+    public void Update ()
+	{
+		
+		// Full width at enemyHealth 200. With maxHealthBarSize 2, 2 * 200 * 0.005 = 2, and at 100
+		// the bar is half as wide.
+		float Xscale = maxHealthBarSize * enemyHealth * 0.005f;
+		Vector3 theScale = Health1.transform.localScale;
+		theScale.x = Xscale;
+		Health1.transform.localScale = theScale;
+		
+		
+		
+		// Returns before any movement so a dead wolf stops chasing. The 1.6 s delay leaves time
+		// for the death clip.
+		if(enemyHealth <= 0)
+		{
+			GetComponent<Animation>().CrossFade(deathAnim.name,0.1f,PlayMode.StopAll);
+			Attack_bool = false;
+			
+			Invoke("ForDrawingBloodTexture", 1.6f);
+			return;
+		}
+		
+		// Outside this range the body is frozen and nothing else runs this frame.
+		if(Vector3.Distance(playerForDist.position, enemyForDist.position) > enemyActivationDistance)
+		{
+			GetComponent<Rigidbody>().constraints  = RigidbodyConstraints.FreezeAll ;
+			return;		
+		}	
+		else
+		{
+			// Replaces FreezeAll so the wolf can move and turn but keeps its height.
+			GetComponent<Rigidbody>().constraints  = RigidbodyConstraints.FreezePositionY;
+			playerhealth = true;
+		}
+		
+		
+		if(Vector3.Distance(_me.position, player.position) > attackDist)
+		{
+			gameObject.GetComponent<Rigidbody>().useGravity  = true;
+			
+			if(Attack_bool)
+			{
+				model.GetComponent<Animation>().Stop(attackAnim.name);
+				
+				
+				
+				localSpeed = tempspeed;
+				isZombieHitPlayer = false;
+				// Turns about 0.15 of the remaining angle per frame at 60 fps. The next line drops
+				// pitch and roll so it stays upright.
+				model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
+				model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
+		
+			
+				
+				// localSpeed is in units per second along the model's facing, so 5 moves 5 units
+				// each second.
+				Vector3 forward = model.TransformDirection(0, 0, localSpeed);
+				GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x,GetComponent<Rigidbody>().position.y,GetComponent<Rigidbody>().position.z) + forward * Time.deltaTime);
+			
+				model.GetComponent<Animation>().Play(runAnim.name);
+			}
+			
+		}
+		else if(Vector3.Distance(_me.position, player.position) <= attackDist)
+		{
+			localSpeed = 0;
+			if(model.GetComponent<Animation>().IsPlaying(deathAnim.name) || model.GetComponent<Animation>().IsPlaying("Death")
+				|| model.GetComponent<Animation>().IsPlaying("MG_Die_on_back") || model.GetComponent<Animation>().IsPlaying("MG_Die_on_back"))
+			{
+				model.GetComponent<Animation>().Stop(attackAnim.name);
+				return;
+			}
+			
+			if(!model.GetComponent<Animation>().IsPlaying(deathAnim.name) || !model.GetComponent<Animation>().IsPlaying("Death") )
+				if(Attack_bool)
+					Attack();
+			
+			if(!Attack_bool)
+				Invoke("healthincrease", 1.5f);
+		}
+		else
+		{
+			localSpeed = tempspeed;
+		}
+		
+		
+		gameObject.GetComponent<Rigidbody>().useGravity = true;
+	
+		
+		model.GetComponent<Animation>()[attackAnim.name].layer = 1;
+		
+		
+		if(model.GetComponent<Animation>().IsPlaying("hit1"))
+		{
+		}
+		
+		
+		
+		model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
+		model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
+		
+		
+		Vector3 forward = model.TransformDirection(0, 0, localSpeed);
+		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x,GetComponent<Rigidbody>().position.y,GetComponent<Rigidbody>().position.z) + forward * Time.deltaTime);
+		
+		isZombieRun = false;
+		// Latch that keeps only one ZombieHitPlayer call pending. That call clears the flag 1.2 s
+		// later.
+		if(!isZombieHit)
+		{	
+			isZombieHit = true;
+			Invoke("ZombieHitPlayer", 1.2f);		
+		}		
+		
+	}	
+	public void ZombieHitPlayer()
+	{
+		
+		int ra = UnityEngine.Random.Range(0,2); 
+		
+		isZombieHit = false;
+	}
+	
+	
+	public void Attack()
+	{
+		if(model.GetComponent<Animation>().IsPlaying(deathAnim.name) || model.GetComponent<Animation>().IsPlaying("Death"))
+			return;
+		
+		
+		model.GetComponent<Animation>().Play(attackAnim.name);
+		// Freezes the body so the attack does not push it. localSpeed is 0 here, so the move below
+		// leaves it in place.
+		GetComponent<Rigidbody>().constraints  = RigidbodyConstraints.FreezeAll;
+		
+		// The truncating cast turns 10 into 9, so each call removes one point while positive. At 0
+		// the value stays 0.
+		playerHealth.PlayerDie = (int)(playerHealth.PlayerDie - 0.001f);
+		
+		isDrawBloodTexture = true;
+		
+		// Layer 1 outweighs the default layer, so the attack clip shows over the run clip started
+		// below.
+		model.GetComponent<Animation>()[attackAnim.name].layer = 1;
+		
+		model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
+		model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
+		
+		
+		Vector3 forward = model.TransformDirection(0, 0, localSpeed);
+		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x,GetComponent<Rigidbody>().position.y,GetComponent<Rigidbody>().position.z) + forward * Time.deltaTime);
+
+		
+		model.GetComponent<Animation>().Play(runAnim.name);
+		isZombieRun = false;
+		if(!isZombieHit)
+		{	
+			isZombieHit = true;
+			Invoke("ZombieHitPlayer", 0.5f);		
+		}		
+		
+		
+	}	
+	
+	public void ForDrawingBloodTexture()
+	{
+		model.GetComponent<Animation>().Stop(attackAnim.name);
+		model.GetComponent<Animation>().Stop(runAnim.name);
+		Destroy(EnemyDestroy);
+		isDrawBloodTexture = false;
+		
+	}
+	public void healthincrease()
+	{		
+		return;
+	}
+	
+	
+	public void Main()
+	{
+		if(DinoTriggerAttack.Distroy_bool)
+			Destroy(EnemyDestroy);
+	}
+}
