@@ -8,7 +8,7 @@ public class StaticEnemyAIBear : MonoBehaviour
 {
     public GameObject Health1;
     public GUISkin guiSkin;
-    public EnemyScriptActiveDeactive_Bear Activation;
+    public EnemyScriptActiveDeactive Activation;
     public int maxHealthBarSize;
     public AnimationClip runAnim;
     public AnimationClip idleAnim;

@@ -8,7 +8,7 @@ public class StaticEnemyAICow : MonoBehaviour
 {
     public GameObject Health1;
     public GUISkin guiSkin;
-    public EnemyScriptActiveDeactive_Cow Activation;
+    public EnemyScriptActiveDeactive Activation;
     public int maxHealthBarSize;
     public AnimationClip runAnim;
     public AnimationClip deathAnim;

@@ -8,7 +8,7 @@ public class StaticEnemyAIFox : MonoBehaviour
 {
     public GameObject Health1;
     public GUISkin guiSkin;
-    public EnemyScriptActiveDeactive_Fox Activation;
+    public EnemyScriptActiveDeactive Activation;
     public int maxHealthBarSize;
     public AnimationClip runAnim;
     public AnimationClip deathAnim;

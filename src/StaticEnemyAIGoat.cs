@@ -6,7 +6,7 @@ public class StaticEnemyAIGoat : MonoBehaviour
 
     public GUISkin guiSkin;
 
-    public EnemyScriptActiveDeactive_Goat Activation; 
+    public EnemyScriptActiveDeactive Activation; 
 
     public int maxHealthBarSize;
 

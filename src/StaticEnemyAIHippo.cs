@@ -7,7 +7,7 @@ public class StaticEnemyAIHippo : MonoBehaviour
    
     public GUISkin guiSkin;
 
-    public EnemyScriptActiveDeactive_Hippo Activation; 
+    public EnemyScriptActiveDeactive Activation; 
 
     public int maxHealthBarSize;
 

@@ -6,7 +6,7 @@ public class StaticEnemyAILion : MonoBehaviour
    
     public GUISkin guiSkin;
 
-    public EnemyScriptActiveDeactive_Lion Activation; 
+    public EnemyScriptActiveDeactive Activation; 
 
     public int maxHealthBarSize;
 

@@ -4,7 +4,7 @@ using UnityEngine;
 public class StaticEnemyAIRhino : MonoBehaviour {
 	public GameObject Health1;
 	public GUISkin guiSkin;
-	public EnemyScriptActiveDeactive_Rhino Activation;
+	public EnemyScriptActiveDeactive Activation;
 	public int maxHealthBarSize;
 	public AnimationClip runAnim;
 	public AnimationClip idleAnim;

@@ -4,7 +4,7 @@ using UnityEngine;
 public class StaticEnemyAISheep : MonoBehaviour {
 	public GameObject Health1;
 	public GUISkin guiSkin;
-	public EnemyScriptActiveDeactive_Sheep Activation;
+	public EnemyScriptActiveDeactive Activation;
 	public int maxHealthBarSize;
 	public AnimationClip runAnim;
 	public AnimationClip deathAnim;

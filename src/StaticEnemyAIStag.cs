@@ -4,7 +4,7 @@ using UnityEngine;
 public class StaticEnemyAIStag : MonoBehaviour {
 	public GameObject Health1;
 	public GUISkin guiSkin;
-	public EnemyScriptActiveDeactive_Stag Activation;
+	public EnemyScriptActiveDeactive Activation;
 	public int maxHealthBarSize;
 	public AnimationClip runAnim;
 	public AnimationClip idleAnim;

@@ -12,7 +12,7 @@ public class StaticEnemyAIWolf : MonoBehaviour
 
 	public GameObject Health1;
    public GUISkin guiSkin;
-	public EnemyScriptActiveDeactive_Wolf Activation;
+	public EnemyScriptActiveDeactive Activation;
 	public int maxHealthBarSize = 0;
 
 	
@@ -208,8 +208,8 @@ public class StaticEnemyAIWolf : MonoBehaviour
 		model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
 		
 		
-		Vector3 forward = model.TransformDirection(0, 0, localSpeed);
-		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x,GetComponent<Rigidbody>().position.y,GetComponent<Rigidbody>().position.z) + forward * Time.deltaTime);
+		Vector3 forward1 = model.TransformDirection(0, 0, localSpeed);
+		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x,GetComponent<Rigidbody>().position.y,GetComponent<Rigidbody>().position.z) + forward1 * Time.deltaTime);
 		
 		isZombieRun = false;
 		// Latch that keeps only one ZombieHitPlayer call pending. That call clears the flag 1.2 s

@@ -11,7 +11,7 @@ public class StaticEnemyAIZebra : MonoBehaviour
 
 	public GameObject Health1;
    public GUISkin guiSkin;
-	public EnemyScriptActiveDeactive_Zebra Activation;
+	public EnemyScriptActiveDeactive Activation;
 	public int maxHealthBarSize = 0;
 
 	

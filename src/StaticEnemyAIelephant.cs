@@ -12,7 +12,7 @@ public class StaticEnemyAIelephant : MonoBehaviour
 
 	public GameObject Health1;
    public GUISkin guiSkin;
-	public EnemyScriptActiveDeactive_Elephant Activation;
+	public EnemyScriptActiveDeactive Activation;
 	public int maxHealthBarSize = 0;
 
 	
@@ -204,8 +204,8 @@ public class StaticEnemyAIelephant : MonoBehaviour
 		model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
 		
 		
-		Vector3 forward = model.TransformDirection(0, 0, localSpeed);
-		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x,GetComponent<Rigidbody>().position.y,GetComponent<Rigidbody>().position.z) + forward * Time.deltaTime);
+		Vector3 forward1 = model.TransformDirection(0, 0, localSpeed);
+		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x,GetComponent<Rigidbody>().position.y,GetComponent<Rigidbody>().position.z) + forward1 * Time.deltaTime);
 		
 		isZombieRun = false;
 		// Only one ZombieHitPlayer call is pending at a time. It resets the flag after 1.2 s.
