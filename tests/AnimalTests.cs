@@ -1,0 +1,127 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class AnimalTests : Play
+{
+	static void GoneAfter1_6Seconds(string name)
+	{
+		Do("wait 1.5");
+		Assert.True(Animal(name));
+		Do("wait 0.2");
+		Assert.False(Animal(name));
+	}
+
+	[Theory]
+	[InlineData(3, "Lion")]
+	[InlineData(4, "Bear")]
+	[InlineData(4, "Hippo")]
+	[InlineData(4, "Rhino")]
+	[InlineData(4, "Stag")]
+	[InlineData(4, "Wolf")]
+	[InlineData(5, "Elephant")]
+	public void PredatorsFreezeOutsideTheirDistanceChaseInsideItBiteAtAttackDistAndDie(int level, string name)
+	{
+		Load(level);
+		Transform animal = Animal(name).transform;
+		Vector3 start = animal.position;
+		// The lion patrols out there instead: its activation switch's test.
+		if (name != "Lion")
+		{
+			Do("wait 1");
+			Assert.Equal(start, animal.position);
+		}
+
+		Do($"move {start.x - 25} {start.z}");
+		Do("wait 1");
+		Assert.True(animal.position.x < start.x - 2, $"{name} at {animal.position}");
+		Do("wait 5");
+		Vector3 player = GameObject.Find("Player").transform.position;
+		Assert.InRange(Vector3.Distance(animal.position, player), 4, 5);
+		int health = playerHealth.PlayerDie;
+		Do("wait 0.5");
+		Assert.Equal(health - 30, playerHealth.PlayerDie);
+		Assert.True(Drew("texture Blood"));
+
+		SetHealth(name, 0);
+		PlayerLoop.RunFrame();
+		Assert.True(animal.GetComponent<Animation>().IsPlaying("deathAnim"));
+		GoneAfter1_6Seconds(name);
+	}
+
+	[Theory]
+	[InlineData(1, "Cow")]
+	[InlineData(2, "Goat")]
+	[InlineData(2, "Sheep")]
+	[InlineData(3, "Fox")]
+	[InlineData(3, "Zebra")]
+	public void GrazingAnimalsWalkTheirPatrolPointsInALoopWaiting2To5SecondsAtEach(int level, string name)
+	{
+		Load(level);
+		Transform animal = Animal(name).transform;
+		Vector3[] points = { animal.position, animal.position + new Vector3(0, 0, 20), animal.position + new Vector3(20, 0, 0) };
+		List<int> stops = new List<int>();
+		Vector3 last = animal.position;
+		for (int frame = 0, still = 2; stops.Count < 4 && frame < 60 * 60; frame++)
+		{
+			PlayerLoop.RunFrame();
+			if (animal.position.Equals(last))
+			{
+				still++;
+				continue;
+			}
+			if (still > 1)
+			{
+				Assert.InRange(still, 2 * 60 - 2, 5 * 60 + 1);
+				stops.Add(Enumerable.Range(0, 3).OrderBy(i => Vector3.Distance(points[i], last)).First());
+			}
+			still = 0;
+			last = animal.position;
+		}
+		Assert.Equal(new[] { 0, 1, 2, 0 }, stops);
+
+		SetHealth(name, 0);
+		GoneAfter1_6Seconds(name);
+	}
+}
+
+public class BloodTests : Play
+{
+	[Fact]
+	public void TheBloodOverlayIsDrawnWhileAFlagIsUpAndCleared0_3SecondsLater()
+	{
+		Load(1);
+		Assert.False(Drew("texture Blood"));
+		StaticEnemyAIWolf.isDrawBloodTexture = true;
+		Do("wait 0.25");
+		Assert.True(Drew("texture Blood"));
+		Do("wait 0.1");
+		Assert.False(Drew("texture Blood"));
+		Assert.False(StaticEnemyAIWolf.isDrawBloodTexture);
+	}
+}
+
+public class LionActivationTests : Play
+{
+	[Fact]
+	public void InsideItsDistanceTheLionHuntsAndOutsideItPatrols()
+	{
+		Load(3);
+		GameObject lion = Animal("Lion");
+		EnemyScriptActiveDeactive activation = lion.GetComponent<EnemyScriptActiveDeactive>();
+		Vector3 start = lion.transform.position;
+		Do("wait 6");
+		Assert.True(activation.patrolScript.enabled);
+		Assert.False(activation.AIscript.enabled || activation.cylinder.activeSelf);
+		Assert.NotEqual(start, lion.transform.position);
+
+		Do($"move {lion.transform.position.x - 35} {lion.transform.position.z}");
+		Assert.False(activation.patrolScript.enabled);
+		Assert.True(activation.AIscript.enabled && activation.cylinder.activeSelf);
+
+		Do($"move {lion.transform.position.x - 45} {lion.transform.position.z}");
+		Assert.True(activation.patrolScript.enabled);
+		Assert.False(activation.AIscript.enabled || activation.cylinder.activeSelf);
+	}
+}
