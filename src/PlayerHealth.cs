@@ -50,10 +50,7 @@ public class playerHealth : MonoBehaviour
 	}
 	public void Awake()
 	{
-		if(PlayerPrefs.GetInt("MusicStatus",0)==0)
-			MusicOb.SetActive(false);
-		else
-			MusicOb.SetActive(true);	
+		MusicOb.SetActive(PlayerPrefs.GetString("Music On") != "False");
 
 	}
 	public void Start()

@@ -50,4 +50,18 @@ public class HudTests : Play
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(1, Time.timeScale);
 	}
+
+	[Fact]
+	public void TheLevelsMusicFollowsTheMenusSetting()
+	{
+		Tap(5);
+		Tap(1);
+		Assert.False(Hud.MusicOb.activeSelf);
+
+		Tap(1);
+		Tap(4);
+		Tap(6);
+		Tap(1);
+		Assert.True(Hud.MusicOb.activeSelf);
+	}
 }
