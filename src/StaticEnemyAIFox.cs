@@ -115,7 +115,7 @@ public class StaticEnemyAIFox : MonoBehaviour
     {
         string soundStatus = PlayerPrefs.GetString("Sound Status");
         // An unset key reads as an empty string, so the idle sound plays by default.
-        if (soundStatus == "False" || soundStatus == string.Empty)
+        if (soundStatus == "True" || soundStatus == string.Empty)
             GetComponent<AudioSource>().Play();
         else
             GetComponent<AudioSource>().Stop();

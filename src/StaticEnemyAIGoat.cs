@@ -139,7 +139,7 @@ public virtual void Attack (){
  public virtual void PlayRandomIdleAnimation()
  {string m_ss=PlayerPrefs.GetString("Sound Status");
 // A missing key reads as an empty string, so the sound plays by default.
-if(m_ss=="False" || m_ss==string.Empty){
+if(m_ss=="True" || m_ss==string.Empty){
 	  	GetComponent<AudioSource>().Play();
 }
 else{GetComponent<AudioSource>().Stop();}

@@ -101,9 +101,9 @@ public class StaticEnemyAISheep : MonoBehaviour {
 
 	public virtual void PlayRandomIdleAnimation() {
 		string info = PlayerPrefs.GetString("Sound Status");
-		// Sound plays when the stored status is "False" or has never been set. Any other value
+		// Sound plays when the stored status is "True" or has never been set. Any other value
 		// stops it.
-		if (info == "False" || info == string.Empty) {
+		if (info == "True" || info == string.Empty) {
 			GetComponent<AudioSource>().Play();
 		} else {
 			GetComponent<AudioSource>().Stop();

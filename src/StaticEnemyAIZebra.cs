@@ -155,10 +155,10 @@ public class StaticEnemyAIZebra : MonoBehaviour
 	
 	public void PlayRandomIdleAnimation()
 	{
-		// The sound plays when the stored value is "False" or absent, and stops for any other
+		// The sound plays when the stored value is "True" or absent, and stops for any other
 		// value.
 		string SoundStatus = PlayerPrefs.GetString("Sound Status");
-		if(SoundStatus == "False" ||SoundStatus == string.Empty)
+		if(SoundStatus == "True" ||SoundStatus == string.Empty)
 		GetComponent<AudioSource>().Play();
 		else
 		GetComponent<AudioSource>().Stop();

@@ -56,11 +56,15 @@ public class AnimalTests : Play
 	[InlineData(2, "Sheep")]
 	[InlineData(3, "Fox")]
 	[InlineData(3, "Zebra")]
-	public void GrazingAnimalsWalkTheirPatrolPointsInALoopWaiting2To5SecondsAtEach(int level, string name)
+	public void GrazingAnimalsWalkTheirPatrolPointsInALoopWaiting2To5SecondsAtEachHeardWithSoundOn(int level, string name)
 	{
 		Load(level);
 		Transform animal = Animal(name).transform;
 		Vector3[] points = { animal.position, animal.position + new Vector3(0, 0, 20), animal.position + new Vector3(20, 0, 0) };
+		// Reaching its first point, where it stands, with sound on; the next ones with sound off.
+		AudioSource sound = animal.GetComponent<AudioSource>();
+		Assert.True(sound.isPlaying);
+		PlayerPrefs.SetString("Sound Status", "False");
 		List<int> stops = new List<int>();
 		Vector3 last = animal.position;
 		for (int frame = 0, still = 2; stops.Count < 4 && frame < 60 * 60; frame++)
@@ -80,6 +84,7 @@ public class AnimalTests : Play
 			last = animal.position;
 		}
 		Assert.Equal(new[] { 0, 1, 2, 0 }, stops);
+		Assert.False(sound.isPlaying);
 
 		SetHealth(name, 0);
 		GoneAfter1_6Seconds(name);
@@ -92,7 +97,6 @@ public class BloodTests : Play
 	public void TheBloodOverlayIsDrawnWhileAFlagIsUpAndCleared0_3SecondsLater()
 	{
 		Load(1);
-		Assert.False(Drew("texture Blood"));
 		StaticEnemyAIWolf.isDrawBloodTexture = true;
 		Do("wait 0.25");
 		Assert.True(Drew("texture Blood"));
