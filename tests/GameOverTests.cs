@@ -3,14 +3,19 @@ using Xunit;
 
 public class GameOverTests : Play
 {
+	static void Die(int level, int bestScore, int score)
+	{
+		PlayerPrefs.SetInt("BestScore", bestScore);
+		Load(level);
+		playerHealth.Score = score;
+		playerHealth.PlayerDie = 0;
+		Do("wait 0.02");
+	}
+
 	[Fact]
 	public void AtZeroHealthTimeStopsAndABeatenBestScoreIsSavedForTheNextStart()
 	{
-		PlayerPrefs.SetInt("BestScore", 20);
-		Load(1);
-		playerHealth.Score = 30;
-		playerHealth.PlayerDie = 0;
-		Do("wait 0.02");
+		Die(1, 20, 30);
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Drew("texture GameOver"));
 		Assert.False(Drew("label Score: 30"));
@@ -26,11 +31,7 @@ public class GameOverTests : Play
 	[Fact]
 	public void ALowerScoreLeavesTheBestScore()
 	{
-		PlayerPrefs.SetInt("BestScore", 50);
-		Load(1);
-		playerHealth.Score = 30;
-		playerHealth.PlayerDie = 0;
-		Do("wait 0.02");
+		Die(1, 50, 30);
 		Assert.Equal(50, PlayerPrefs.GetInt("BestScore"));
 	}
 
@@ -56,9 +57,7 @@ public class GameOverTests : Play
 	[Fact]
 	public void MenuLeavesTheGameOverForSceneZero()
 	{
-		Load(1);
-		playerHealth.PlayerDie = 0;
-		Do("wait 0.02");
+		Die(2, 0, 0);
 		Tap(4);
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(1, Time.timeScale);

@@ -29,7 +29,7 @@ public abstract class Play
 	{
 		Match button = PlayerLoop.drawn.Select(item => Regex.Match(item, $@"^button {style} \((\d+), (\d+), (\d+)x(\d+)\)$")).FirstOrDefault(m => m.Success);
 		Assert.True(button != null, $"no button {style} drawn: {string.Join("; ", PlayerLoop.drawn)}");
-		float Part(int i) => float.Parse(button.Groups[i].Value);
+		int Part(int i) => int.Parse(button.Groups[i].Value);
 		Do($"tap {Part(1) + Part(3) / 2} {Part(2) + Part(4) / 2}");
 		PlayerLoop.RunFrame();
 	}
