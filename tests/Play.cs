@@ -52,11 +52,12 @@ public abstract class Play
 	protected static playerHealth Hud => GameObject.Find("Player").GetComponent<playerHealth>();
 
 	/// <summary>The shared health of every animal of that kind.</summary>
-	protected static void SetHealth(string name, int health) =>
-		typeof(playerHealth).Assembly.GetType("StaticEnemyAI" + (name == "Elephant" ? "elephant" : name)).GetField("enemyHealth").SetValue(null, health);
+	static System.Reflection.FieldInfo HealthOf(string name) =>
+		typeof(playerHealth).Assembly.GetType("StaticEnemyAI" + (name == "Elephant" ? "elephant" : name)).GetField("enemyHealth");
 
-	protected static int Health(string name) =>
-		(int)typeof(playerHealth).Assembly.GetType("StaticEnemyAI" + (name == "Elephant" ? "elephant" : name)).GetField("enemyHealth").GetValue(null);
+	protected static void SetHealth(string name, int health) => HealthOf(name).SetValue(null, health);
+
+	protected static int Health(string name) => (int)HealthOf(name).GetValue(null);
 
 	/// <summary>Brings the player beside the animal, so that a lion is awake, and takes its health.</summary>
 	protected static void Kill(string name)
