@@ -37,7 +37,8 @@ public static class Host
 				break;
 			case "move":
 				GameObject player = GameObject.Find("Player");
-				if (player) player.transform.position = new Vector3(Number(words[1]), 0, Number(words[2]));
+				// The joystick's own input: nothing while the game hides it.
+				if (player && GameObject.Find("joy_stick")) player.transform.position = new Vector3(Number(words[1]), 0, Number(words[2]));
 				PlayerLoop.RunFrame();
 				break;
 			default:
@@ -47,7 +48,7 @@ public static class Host
 
 	static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
 
-	/// <summary>The loaded level, what OnGUI drew on the last frame, the sounds played and the URL opened since the last report, and the animals.</summary>
+	/// <summary>The loaded level, what OnGUI drew on the last frame, the sounds played and the URL opened since the last report, the animals and the music.</summary>
 	public static string Report()
 	{
 		StringBuilder text = new StringBuilder("level " + Application.loadedLevel + "\n");
@@ -58,6 +59,7 @@ public static class Host
 		PlayerLoop.openedURL = null;
 		foreach (var (animal, bar) in Scenes.animals)
 			text.Append(animal ? $"  {animal.name} at {animal.transform.position}, health bar {bar.localScale.x:0.00}\n" : $"  {animal.name} gone\n");
+		text.Append(Scenes.music.activeSelf ? "  music on\n" : "  music off\n");
 		if (PlayerLoop.quit) text.Append("quit\n");
 		return text.ToString();
 	}

@@ -14,6 +14,9 @@ public static class Scenes
 	/// <summary>Each animal of the loaded level, with its health bar.</summary>
 	public static readonly List<(GameObject animal, Transform bar)> animals = new List<(GameObject, Transform)>();
 
+	/// <summary>The loaded scene's music object.</summary>
+	public static GameObject music;
+
 	static readonly string[] grazing = { "Cow", "Fox", "Goat", "Sheep", "Zebra" };
 
 	public static void Build(int index)
@@ -25,7 +28,7 @@ public static class Scenes
 			case 0:
 				GameObject menu = new GameObject("MainMenu");
 				menu.AddComponent<AudioSource>();
-				Add(menu, typeof(GUIMainMenu1), skin, ("musicOff", new GameObject("Music")));
+				Add(menu, typeof(GUIMainMenu1), skin, ("musicOff", music = new GameObject("Music")));
 				break;
 			case 1: Level(skin, typeof(levelcom_1_enemies), "Cow"); break;
 			case 2: Level(skin, typeof(levelcom_2_enemies), "Goat", "Sheep"); break;
@@ -44,7 +47,7 @@ public static class Scenes
 		Transform model = Model(player);
 		GameObject attackButton = new GameObject("attack_btn"), joyStick = new GameObject("joy_stick");
 		Add(attackButton, typeof(AttackButton), skin);
-		Add(player, typeof(playerHealth), skin, ("model", model), ("attack_btn", attackButton), ("joy_stick", joyStick), ("MusicOb", new GameObject("MusicOb")));
+		Add(player, typeof(playerHealth), skin, ("model", model), ("attack_btn", attackButton), ("joy_stick", joyStick), ("MusicOb", music = new GameObject("MusicOb")));
 		Add(player, typeof(DinoTriggerAttack), skin, ("model", model));
 		Add(player, typeof(blood), skin);
 		var enemies = kinds.Select((kind, i) => (kinds.Length == 1 ? "Enemy" : "enemy" + (i + 1), (object)Animal(skin, kind, new Vector3(150 * (i + 1), 0, 0))));
@@ -61,7 +64,9 @@ public static class Scenes
 		GameObject bar = Child(animal, "Health1");
 		bar.transform.localScale = new Vector3(2, 0.2f, 1);
 		Transform[] patrolPoints = { Point(at), Point(at + new Vector3(0, 0, 20)), Point(at + new Vector3(20, 0, 0)) };
-		var fields = new List<(string, object)> { ("Health1", bar), ("model", Model(animal)), ("enemyForDist", animal.transform), ("EnemyDestroy", animal) };
+		var fields = new List<(string, object)> { ("Health1", bar), ("model", Model(animal)), ("enemyForDist", animal.transform), ("EnemyDestroy", animal),
+			// The name that the grazing animals' LateUpdate looks for.
+			("deathAnim", new AnimationClip { name = "death" }) };
 		if (grazing.Contains(kind))
 		{
 			animal.AddComponent<AudioSource>().clip = new AudioClip { name = kind + " idle", length = 1 };

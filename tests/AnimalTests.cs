@@ -1,17 +1,22 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
 public class AnimalTests : Play
 {
-	static void GoneAfter1_6Seconds(string name)
+	static void StillThenGoneAfter1_6Seconds(string name)
 	{
+		PlayerLoop.RunFrame();
+		Vector3 dying = Animal(name).transform.position;
 		Do("wait 1.5");
-		Assert.True(Animal(name));
+		Assert.Equal(dying, Animal(name).transform.position);
 		Do("wait 0.2");
 		Assert.False(Animal(name));
 	}
+
+	static int HealthBarWidth => int.Parse(PlayerLoop.drawn.Select(item => Regex.Match(item, @"^texture clockFG \(\d+, \d+, (\d+)x")).First(m => m.Success).Groups[1].Value);
 
 	[Theory]
 	[InlineData(3, "Lion")]
@@ -39,15 +44,16 @@ public class AnimalTests : Play
 		Do("wait 5");
 		Vector3 player = GameObject.Find("Player").transform.position;
 		Assert.InRange(Vector3.Distance(animal.position, player), 4, 5);
-		int health = playerHealth.PlayerDie;
+		int health = playerHealth.PlayerDie, bar = HealthBarWidth;
 		Do("wait 0.5");
 		Assert.Equal(health - 30, playerHealth.PlayerDie);
+		Assert.True(HealthBarWidth < bar);
 		Assert.True(Drew("texture Blood"));
 
 		SetHealth(name, 0);
 		PlayerLoop.RunFrame();
-		Assert.True(animal.GetComponent<Animation>().IsPlaying("deathAnim"));
-		GoneAfter1_6Seconds(name);
+		Assert.True(animal.GetComponent<Animation>().IsPlaying("death"));
+		StillThenGoneAfter1_6Seconds(name);
 	}
 
 	[Theory]
@@ -87,7 +93,7 @@ public class AnimalTests : Play
 		Assert.False(sound.isPlaying);
 
 		SetHealth(name, 0);
-		GoneAfter1_6Seconds(name);
+		StillThenGoneAfter1_6Seconds(name);
 	}
 }
 

@@ -24,6 +24,8 @@ public class HudTests : Play
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Drew("texture pause"));
 		Assert.False(Hud.attack_btn.activeSelf || Hud.joy_stick.activeSelf);
+		Do("move 100 0");
+		Assert.Equal(Vector3.zero, GameObject.Find("Player").transform.position);
 		Vector3 cow = Animal("Cow").transform.position;
 		Do("wait 6");
 		Assert.Equal(cow, Animal("Cow").transform.position);
@@ -57,11 +59,13 @@ public class HudTests : Play
 		Tap(5);
 		Tap(1);
 		Assert.False(Hud.MusicOb.activeSelf);
+		Assert.Contains("  music off\n", Host.Report());
 
 		Tap(1);
 		Tap(4);
 		Tap(6);
 		Tap(1);
 		Assert.True(Hud.MusicOb.activeSelf);
+		Assert.Contains("  music on\n", Host.Report());
 	}
 }

@@ -22,7 +22,8 @@ public abstract class Play
 
 	protected static void Do(string command) => Host.Command(command);
 
-	protected static bool Drew(string item) => PlayerLoop.drawn.Contains(item);
+	/// <summary>Whether the last frame drew the item; a texture's rect may be left out.</summary>
+	protected static bool Drew(string item) => PlayerLoop.drawn.Any(drawn => drawn == item || drawn.StartsWith(item + " ("));
 
 	/// <summary>Taps the middle of the button of that style that the last frame drew; one more frame shows the outcome.</summary>
 	protected static void Tap(int style)

@@ -28,7 +28,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		public static void DrawTexture(Rect position, Texture image) => PlayerLoop.drawn.Add("texture " + image.name);
+		public static void DrawTexture(Rect position, Texture image) => PlayerLoop.drawn.Add($"texture {image.name} {position}");
 
 		public static void Label(Rect position, string text, GUIStyle style) => PlayerLoop.drawn.Add("label " + text);
 	}
