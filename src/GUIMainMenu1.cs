@@ -129,6 +129,7 @@ if (GUI.Button (new Rect (Screen.width * 0.02f, Screen.height * 0.75f, Screen.wi
 if (PlayerPrefs.GetString ("Sound Status") == "True") {
 	GetComponent<AudioSource> ().PlayOneShot (btn_click, 20);}
 credit_Screen = true;
+isMainMenu = false;
 }	
 
 }//MainMenu End

@@ -67,6 +67,7 @@ public class MenuTests : Play
 
 		Tap(11);
 		Assert.True(Drew("texture Credit"));
+		Assert.False(Drew("button 1 (38, 162, 384x151)"));
 		Key("return");
 		Assert.False(Drew("texture Credit"));
 		Assert.True(Drew("button 1 (38, 162, 384x151)"));
