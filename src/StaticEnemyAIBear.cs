@@ -88,6 +88,7 @@ public class StaticEnemyAIBear : MonoBehaviour
             // This branch runs every frame while health is zero or below, so the call is scheduled
             // again on each of those frames.
             Invoke("ForDrawingBloodTexture", 1.6f);
+            return;
         }
         else if (Vector3.Distance(playerForDist.position, enemyForDist.position) <= enemyActivationDistance)
         {
@@ -125,6 +126,7 @@ public class StaticEnemyAIBear : MonoBehaviour
         {
             // Outside the activation radius the body is held completely still.
             body.constraints = RigidbodyConstraints.FreezeAll;
+            return;
         }
 
         body.useGravity = true;

@@ -98,6 +98,7 @@ public virtual void  Update ()
             GetComponent<Animation>().CrossFade(deathAnim.name, 0.1f ,PlayMode.StopAll);  
 			Attack_bool = false;
             Invoke("ForDrawingBloodTexture", 1.6f);
+            return;
         }
     else if (Vector3.Distance(playerForDist.position,enemyForDist.position) <= enemyActivationDistance)
     {
@@ -186,11 +187,12 @@ if (Vector3.Distance(_me.position, player.position) > attackDist)
           // Beyond the activation distance every position axis and rotation is frozen, so the
           // hippo holds still.
           GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ;
+          return;
         }
 
 
-		   // Runs every frame after whichever branch was taken above. The model turns to face the
-		   // player and moves by localSpeed, which stays 0 while within attackDist.
+		   // Runs every frame while the hippo is alive and within its activation distance. The model
+		   // turns to face the player and moves by localSpeed, which stays 0 while within attackDist.
 		   gameObject.GetComponent<Rigidbody>().useGravity=true;
 		    
 		    model.GetComponent<Animation>()[attackAnim.name].layer = 1;

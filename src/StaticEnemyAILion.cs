@@ -99,6 +99,7 @@ public virtual void  Update (){
             GetComponent<Animation>().CrossFade(deathAnim.name, 0.1f ,PlayMode.StopAll);  
 			Attack_bool = false;
             Invoke("ForDrawingBloodTexture", 1.6f);
+            return;
 		}
     else if (Vector3.Distance(playerForDist.position,enemyForDist.position) <= enemyActivationDistance)
     {
@@ -178,11 +179,12 @@ if (Vector3.Distance(_me.position, player.position) > attackDist)
           // Outside the activation distance all position axes and rotation are frozen, so the lion
           // stays in place.
           GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ;
+          return;
         }
 			
 		
-		   // Runs every frame whatever branch was taken above: it faces the player and moves by
-		   // localSpeed, which is 0 while within attackDist.
+		   // Runs every frame while the lion is alive and within its activation distance: it faces
+		   // the player and moves by localSpeed, which is 0 while within attackDist.
 		   gameObject.GetComponent<Rigidbody>().useGravity=true;
 		    
 		    model.GetComponent<Animation>()[attackAnim.name].layer = 1;

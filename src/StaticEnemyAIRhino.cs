@@ -99,10 +99,12 @@ public class StaticEnemyAIRhino : MonoBehaviour {
 			// The delay leaves the death cross-fade time to play before the object goes; this is
 			// queued again every frame while health stays at or below zero.
 			Invoke("ForDrawingBloodTexture", 1.6f);
+			return;
 		} else {
 			if (Vector3.Distance(playerForDist.position, enemyForDist.position) > enemyActivationDistance) {
 				// Freezing every axis keeps a distant Rhino from drifting or falling.
 				GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
+				return;
 			} else {
 				// Only Y is locked, so the chase can still move it across the ground.
 				GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY;

@@ -34,8 +34,12 @@ public class AnimalTests : Play
 		// The lion patrols out there instead: its activation switch's test.
 		if (name != "Lion")
 		{
+			MonoBehaviour ai = animal.GetComponent<MonoBehaviour>();
+			Transform model = (Transform)ai.GetType().GetField("model").GetValue(ai);
+			Quaternion facing = model.rotation;
 			Do("wait 1");
 			Assert.Equal(start, animal.position);
+			Assert.Equal(facing, model.rotation);
 		}
 
 		Do($"move {start.x - 25} {start.z}");
@@ -50,6 +54,9 @@ public class AnimalTests : Play
 		Assert.True(HealthBarWidth < bar);
 		Assert.True(Drew("texture Blood"));
 
+		// Killed while it chases the player again.
+		Do($"move {player.x - 20} {player.z}");
+		Do("wait 0.2");
 		SetHealth(name, 0);
 		PlayerLoop.RunFrame();
 		Assert.True(animal.GetComponent<Animation>().IsPlaying("death"));
