@@ -113,6 +113,7 @@ public class StaticEnemyAIFox : MonoBehaviour
 
     public virtual void PlayRandomIdleAnimation()
     {
+        GetComponent<Animation>().CrossFade(patrolIdleAnimationList[Random.Range(0, patrolIdleAnimationList.Length)].name, 0.2f, PlayMode.StopAll);
         string soundStatus = PlayerPrefs.GetString("Sound Status");
         // An unset key reads as an empty string, so the idle sound plays by default.
         if (soundStatus == "True" || soundStatus == string.Empty)

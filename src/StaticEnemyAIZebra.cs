@@ -155,6 +155,8 @@ public class StaticEnemyAIZebra : MonoBehaviour
 	
 	public void PlayRandomIdleAnimation()
 	{
+		GetComponent<Animation>().CrossFade(
+			patrolIdleAnimationList[Random.Range(0, patrolIdleAnimationList.GetLength(0))].name, 0.2f, PlayMode.StopAll);
 		// The sound plays when the stored value is "True" or absent, and stops for any other
 		// value.
 		string SoundStatus = PlayerPrefs.GetString("Sound Status");
