@@ -130,7 +130,7 @@ if (Vector3.Distance(_me.position, player.position) > attackDist)
                 // second.
                 Vector3 moveDirection = model.TransformDirection(0, 0, localSpeed);
 
-                GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + moveDirection * Time.deltaTime);
+                GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + moveDirection * Time.deltaTime);
                 model.GetComponent<Animation>().Play(runAnim.name);
                
 
@@ -203,7 +203,7 @@ if (Vector3.Distance(_me.position, player.position) > attackDist)
             model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
             model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
             Vector3 moveDirection1 = model.TransformDirection(0, 0, localSpeed);
-            GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + moveDirection1 * Time.deltaTime);
+            GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + moveDirection1 * Time.deltaTime);
             isZombieRun = false;
             // Only one ZombieHitPlayer call can be pending at a time; the flag is cleared when
             // that call runs.
@@ -249,7 +249,7 @@ if (Vector3.Distance(_me.position, player.position) > attackDist)
 
         Vector3 moveDirection = model.TransformDirection(0, 0, localSpeed);
 
-        GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + moveDirection * Time.deltaTime);
+        GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + moveDirection * Time.deltaTime);
         model.GetComponent<Animation>().Play(runAnim.name);
         isZombieRun = false;
 

@@ -130,7 +130,7 @@ if (Vector3.Distance(_me.position, player.position) > attackDist)
                 // units per second.
                 Vector3 moveDirection = model.TransformDirection(0, 0, localSpeed);
 
-                GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + moveDirection * Time.deltaTime);
+                GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + moveDirection * Time.deltaTime);
                 model.GetComponent<Animation>().Play(runAnim.name);
                
 
@@ -195,7 +195,7 @@ if (Vector3.Distance(_me.position, player.position) > attackDist)
             model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
             model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
             Vector3 moveDirection1 = model.TransformDirection(0, 0, localSpeed);
-            GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + moveDirection1 * Time.deltaTime);
+            GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + moveDirection1 * Time.deltaTime);
             isZombieRun = false;
             // While isZombieHit is set, no further ZombieHitPlayer call is queued.
             if (!isZombieHit)
@@ -233,7 +233,7 @@ if (Vector3.Distance(_me.position, player.position) > attackDist)
 
         Vector3 moveDirection = model.TransformDirection(0, 0, localSpeed);
 
-        GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + moveDirection * Time.deltaTime);
+        GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + moveDirection * Time.deltaTime);
         model.GetComponent<Animation>().Play(runAnim.name);
         isZombieRun = false;
 		

@@ -123,7 +123,7 @@ public class StaticEnemyAIRhino : MonoBehaviour {
 						Vector3 tempForce = model.TransformDirection(0, 0, localSpeed);
 						// Moves localSpeed units per second along its facing through the
 						// rigidbody, so collisions still apply.
-						GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + tempForce * Time.deltaTime);
+						GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + tempForce * Time.deltaTime);
 						model.GetComponent<Animation>().Play(runAnim.name);
 
 					}
@@ -156,7 +156,7 @@ public class StaticEnemyAIRhino : MonoBehaviour {
 		model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
 		model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
 		Vector3 tempForce1 = model.TransformDirection(0, 0, localSpeed);
-		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + tempForce1 * Time.deltaTime);
+		GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + tempForce1 * Time.deltaTime);
 		isZombieRun = false;
 		// Only one ZombieHitPlayer call is pending at a time. It clears the flag, so this repeats
 		// about every 1.2 s.
@@ -187,7 +187,7 @@ public class StaticEnemyAIRhino : MonoBehaviour {
 		model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
 		model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
 		Vector3 tempForce = model.TransformDirection(0, 0, localSpeed);
-		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + tempForce * Time.deltaTime);
+		GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + tempForce * Time.deltaTime);
 		model.GetComponent<Animation>().Play(runAnim.name);
 		isZombieRun = false;
 		if (!isZombieHit) {

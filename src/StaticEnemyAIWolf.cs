@@ -163,7 +163,7 @@ public class StaticEnemyAIWolf : MonoBehaviour
 				// localSpeed is in units per second along the model's facing, so 5 moves 5 units
 				// each second.
 				Vector3 forward = model.TransformDirection(0, 0, localSpeed);
-				GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x,GetComponent<Rigidbody>().position.y,GetComponent<Rigidbody>().position.z) + forward * Time.deltaTime);
+				GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + forward * Time.deltaTime);
 			
 				model.GetComponent<Animation>().Play(runAnim.name);
 			}
@@ -209,7 +209,7 @@ public class StaticEnemyAIWolf : MonoBehaviour
 		
 		
 		Vector3 forward1 = model.TransformDirection(0, 0, localSpeed);
-		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x,GetComponent<Rigidbody>().position.y,GetComponent<Rigidbody>().position.z) + forward1 * Time.deltaTime);
+		GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + forward1 * Time.deltaTime);
 		
 		isZombieRun = false;
 		// Latch that keeps only one ZombieHitPlayer call pending. That call clears the flag 1.2 s
@@ -256,7 +256,7 @@ public class StaticEnemyAIWolf : MonoBehaviour
 		
 		
 		Vector3 forward = model.TransformDirection(0, 0, localSpeed);
-		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x,GetComponent<Rigidbody>().position.y,GetComponent<Rigidbody>().position.z) + forward * Time.deltaTime);
+		GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + forward * Time.deltaTime);
 
 		
 		model.GetComponent<Animation>().Play(runAnim.name);

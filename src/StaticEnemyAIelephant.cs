@@ -159,7 +159,7 @@ public class StaticEnemyAIelephant : MonoBehaviour
 				
 				// localSpeed is units per second along the model's facing.
 				Vector3 forward = model.TransformDirection(0, 0, localSpeed);
-				GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x,GetComponent<Rigidbody>().position.y,GetComponent<Rigidbody>().position.z) + forward * Time.deltaTime);
+				GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + forward * Time.deltaTime);
 			
 				model.GetComponent<Animation>().Play(runAnim.name);
 			}
@@ -205,7 +205,7 @@ public class StaticEnemyAIelephant : MonoBehaviour
 		
 		
 		Vector3 forward1 = model.TransformDirection(0, 0, localSpeed);
-		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x,GetComponent<Rigidbody>().position.y,GetComponent<Rigidbody>().position.z) + forward1 * Time.deltaTime);
+		GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + forward1 * Time.deltaTime);
 		
 		isZombieRun = false;
 		// Only one ZombieHitPlayer call is pending at a time. It resets the flag after 1.2 s.
@@ -250,7 +250,7 @@ public class StaticEnemyAIelephant : MonoBehaviour
 		
 		
 		Vector3 forward = model.TransformDirection(0, 0, localSpeed);
-		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x,GetComponent<Rigidbody>().position.y,GetComponent<Rigidbody>().position.z) + forward * Time.deltaTime);
+		GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + forward * Time.deltaTime);
 
 		
 		model.GetComponent<Animation>().Play(runAnim.name);
