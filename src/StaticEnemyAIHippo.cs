@@ -153,7 +153,7 @@ if (Vector3.Distance(_me.position, player.position) > attackDist)
 
 		    
 
-			if((model.GetComponent<Animation>().IsPlaying(deathAnim.name)||model.GetComponent<Animation>().IsPlaying("Death")||model.GetComponent<Animation>().IsPlaying("MG_Die_on_back")||model.GetComponent<Animation>().IsPlaying("MG_Die_on_back")))
+			if((model.GetComponent<Animation>().IsPlaying(deathAnim.name)||model.GetComponent<Animation>().IsPlaying("Death")||model.GetComponent<Animation>().IsPlaying("MG_Die_on_back")))
      {
 	model.GetComponent<Animation>().Stop(attackAnim.name);
 	
@@ -196,10 +196,6 @@ if (Vector3.Distance(_me.position, player.position) > attackDist)
 		   gameObject.GetComponent<Rigidbody>().useGravity=true;
 		    
 		    model.GetComponent<Animation>()[attackAnim.name].layer = 1;
-            if( model.GetComponent<Animation>().IsPlaying("hit1"))
-            {
-	    					    
-            }
             model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
             model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
             Vector3 moveDirection1 = model.TransformDirection(0, 0, localSpeed);
@@ -218,7 +214,6 @@ if (Vector3.Distance(_me.position, player.position) > attackDist)
 	
     public virtual void ZombieHitPlayer()
     {
-        int rndZombie = Random.Range(0, 2);
         isZombieHit = false;
     }
 

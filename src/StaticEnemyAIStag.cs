@@ -129,7 +129,6 @@ public class StaticEnemyAIStag : MonoBehaviour {
 					localSpeed = 0;
 					if (model.GetComponent<Animation>().IsPlaying(deathAnim.name) ||
 						model.GetComponent<Animation>().IsPlaying("Death") ||
-						model.GetComponent<Animation>().IsPlaying("MG_Die_on_back") ||
 						model.GetComponent<Animation>().IsPlaying("MG_Die_on_back"))
 						model.GetComponent<Animation>().Stop(attackAnim.name);
 					if (!model.GetComponent<Animation>().IsPlaying(deathAnim.name) ||
@@ -146,9 +145,6 @@ public class StaticEnemyAIStag : MonoBehaviour {
 		}
 		GetComponent<Rigidbody>().useGravity = true;
 		model.GetComponent<Animation>()[attackAnim.name].layer = 1;
-		if (model.GetComponent<Animation>().IsPlaying("hit1")) {
-
-		}
 		model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
 		model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
 		Vector3 tempForce1 = model.TransformDirection(0, 0, localSpeed);
@@ -163,7 +159,6 @@ public class StaticEnemyAIStag : MonoBehaviour {
 	}
 
 	public virtual void ZombieHitPlayer() {
-		int hitValue = Random.Range(0, 2);
 		isZombieHit = false;
 	}
 

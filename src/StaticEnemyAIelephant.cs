@@ -169,7 +169,7 @@ public class StaticEnemyAIelephant : MonoBehaviour
 		{
 			localSpeed = 0;
 			if(model.GetComponent<Animation>().IsPlaying(deathAnim.name) || model.GetComponent<Animation>().IsPlaying("Death")
-				|| model.GetComponent<Animation>().IsPlaying("MG_Die_on_back") || model.GetComponent<Animation>().IsPlaying("MG_Die_on_back"))
+				|| model.GetComponent<Animation>().IsPlaying("MG_Die_on_back"))
 			{
 				model.GetComponent<Animation>().Stop(attackAnim.name);
 				return;
@@ -194,12 +194,6 @@ public class StaticEnemyAIelephant : MonoBehaviour
 		model.GetComponent<Animation>()[attackAnim.name].layer = 1;
 		
 		
-		if(model.GetComponent<Animation>().IsPlaying("hit1"))
-		{
-		}
-		
-		
-		
 		model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
 		model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
 		
@@ -219,7 +213,6 @@ public class StaticEnemyAIelephant : MonoBehaviour
 	public void ZombieHitPlayer()
 	{
 		
-		int ra = UnityEngine.Random.Range(0,2); 
 		
 		isZombieHit = false;
 	}
