@@ -207,7 +207,6 @@ else{GetComponent<AudioSource>().Stop();}
             UpdateMovingToNextPatrolPoint();
         else if (patrolBehaviorState == PatrolMOState.WaitingForNextMove)
             UpdateWaitingForNextMove();
-        transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
 
 	
 } 
@@ -226,10 +225,6 @@ else{GetComponent<AudioSource>().Stop();}
 		      
 }
 public virtual void Main(){
-	if(DinoTriggerAttack.Distroy_bool){
-		
-		
-	}
 	
 	}
 }

@@ -178,8 +178,6 @@ public class StaticEnemyAISheep : MonoBehaviour {
 				UpdateMovingToNextPatrolPoint();
 			else if (patrolBehaviorState == PatrolMoverState.WaitingForNextMove)
 				UpdateWaitingForNextMove();
-
-			transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
 		}
 	}
 
@@ -193,7 +191,5 @@ public class StaticEnemyAISheep : MonoBehaviour {
 
 	}
 	public virtual void Main() {
-		if (DinoTriggerAttack.Distroy_bool) {
-		}
 	}
 }

@@ -272,8 +272,7 @@ public class StaticEnemyAIWolf : MonoBehaviour
 		
 	}
 	public void healthincrease()
-	{		
-		return;
+	{
 	}
 	
 	

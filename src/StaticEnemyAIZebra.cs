@@ -228,8 +228,6 @@ public class StaticEnemyAIZebra : MonoBehaviour
 				UpdateMovingToNextPatrolPoint();
 			else if (patrolBehaviorState == PatrolMovingState.WaitingForNextMove)
 				UpdateWaitingForNextMove();
-	
-			transform.position  = new Vector3(transform.position.x,transform.position.y,transform.position.z);
 		}
 	}
 	public void ForDrawingBloodTexture()
@@ -239,15 +237,11 @@ public class StaticEnemyAIZebra : MonoBehaviour
 		Destroy(EnemyDestroy);
 	}
 	public void healthincrease()
-	{		
-		return;
+	{
 	}
 	
 	
 	public void Main()
 	{
-		if(DinoTriggerAttack.Distroy_bool)
-		{
-		}
 	}
 }

@@ -266,8 +266,7 @@ public class StaticEnemyAIelephant : MonoBehaviour
 		
 	}
 	public void healthincrease()
-	{		
-		return;
+	{
 	}
 	
 	
