@@ -93,9 +93,8 @@ public virtual void  Update (){
 	
             // The bar is full width at 200 health: with maxHealthBarSize 2, health 200 gives 2.0
             // and health 50 gives 0.5.
-            float healthBarSize =maxHealthBarSize  *  enemyHealth * 0.005f;
             Vector3 scale = Health1.transform.localScale;
-            scale.x = healthBarSize;
+            scale.x = maxHealthBarSize * enemyHealth * 0.005f;
             Health1.transform.localScale = scale;	
 
 	if(enemyHealth<=0)

@@ -85,9 +85,8 @@ public virtual void  Start (){
 public virtual void  Update (){
 	
             // The bar is full width at 200 health: with maxHealthBarSize 3, health 100 gives 1.5.
-            float healthBarSize =maxHealthBarSize  *  enemyHealth * 0.005f;
             Vector3 scale = Health1.transform.localScale;
-            scale.x = healthBarSize;
+            scale.x = maxHealthBarSize * enemyHealth * 0.005f;
             Health1.transform.localScale = scale;	
 	
 	

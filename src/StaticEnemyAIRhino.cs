@@ -89,9 +89,8 @@ public class StaticEnemyAIRhino : MonoBehaviour {
 	public virtual void Update() {
 		// The bar is full at 200 health: with maxHealthBarSize 2, health 200 gives 2 * 200 * 0.005
 		// = 2 and health 50 gives 0.5.
-		float temp = (maxHealthBarSize * enemyHealth) * 0.005f;
 		Vector3 tempScale = Health1.transform.localScale;
-		tempScale.x = temp;
+		tempScale.x = (maxHealthBarSize * enemyHealth) * 0.005f;
 		Health1.transform.localScale = tempScale;
 		if (enemyHealth <= 0) {
 			GetComponent<Animation>().CrossFade(deathAnim.name, 0.1f, PlayMode.StopAll);

@@ -76,9 +76,8 @@ public class StaticEnemyAISheep : MonoBehaviour {
 	}
 
 	public virtual void Update() {
-		float temp = (maxHealthBarSize * enemyHealth) * 0.005f;
 		Vector3 tempScale = Health1.transform.localScale;
-		tempScale.x = temp;
+		tempScale.x = (maxHealthBarSize * enemyHealth) * 0.005f;
 		Health1.transform.localScale = tempScale;
 		if (enemyHealth <= 0) {
 			GetComponent<Animation>().CrossFade(deathAnim.name, 0.1f, PlayMode.StopAll);

@@ -86,9 +86,8 @@ public class StaticEnemyAIStag : MonoBehaviour {
 	public virtual void Update() {
 		// The bar is full at 200 health: with maxHealthBarSize 2, health 100 gives 2 * 100 * 0.005
 		// = 1, half width.
-		float temp = (maxHealthBarSize * enemyHealth) * 0.005f;
 		Vector3 tempScale = Health1.transform.localScale;
-		tempScale.x = temp;
+		tempScale.x = (maxHealthBarSize * enemyHealth) * 0.005f;
 		Health1.transform.localScale = tempScale;
 		if (enemyHealth <= 0) {
 			GetComponent<Animation>().CrossFade(deathAnim.name, 0.1f, PlayMode.StopAll);

@@ -109,9 +109,8 @@ public class StaticEnemyAIWolf : MonoBehaviour
 		
 		// Full width at enemyHealth 200. With maxHealthBarSize 2, 2 * 200 * 0.005 = 2, and at 100
 		// the bar is half as wide.
-		float Xscale = maxHealthBarSize * enemyHealth * 0.005f;
 		Vector3 theScale = Health1.transform.localScale;
-		theScale.x = Xscale;
+		theScale.x = maxHealthBarSize * enemyHealth * 0.005f;
 		Health1.transform.localScale = theScale;
 		
 		

@@ -113,9 +113,8 @@ public class StaticEnemyAIZebra : MonoBehaviour
 	public void Update ()
 	{
 		
-		float Xscale = maxHealthBarSize * enemyHealth * 0.005f;
 		Vector3 theScale = Health1.transform.localScale;
-		theScale.x = Xscale;
+		theScale.x = maxHealthBarSize * enemyHealth * 0.005f;
 		Health1.transform.localScale = theScale;
 		
 		
@@ -200,7 +199,7 @@ public class StaticEnemyAIZebra : MonoBehaviour
 		float distance = (GetCurrentDestination() - transform.position).magnitude;
 		// Counts as arrived within 5 units, so a point closer than that to the last one is reached
 		// at once.
-		if (Mathf.Abs(distance) < 5.0f)
+		if (distance < 5.0f)
 		{
 			// The float Range includes both ends, giving a wait anywhere from 2 to 5 s.
 			timeToWaitBeforeNextMove = Random.Range(delayAtPatrolPointMin, delayAtPatrolPointMax);

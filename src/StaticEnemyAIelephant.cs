@@ -105,9 +105,8 @@ public class StaticEnemyAIelephant : MonoBehaviour
 		
 		// Full width at enemyHealth 200. With maxHealthBarSize 2, 2 * 200 * 0.005 = 2, and at 50
 		// the width is 0.5.
-		float Xscale = maxHealthBarSize * enemyHealth * 0.005f;
 		Vector3 theScale = Health1.transform.localScale;
-		theScale.x = Xscale;
+		theScale.x = maxHealthBarSize * enemyHealth * 0.005f;
 		Health1.transform.localScale = theScale;
 		
 		

@@ -143,11 +143,6 @@ namespace UnityEngine
 		}
 	}
 
-	public static class Mathf
-	{
-		public static float Abs(float f) => Math.Abs(f);
-	}
-
 	public static class Random
 	{
 		static readonly System.Random source = new System.Random();
