@@ -185,7 +185,7 @@ if (Vector3.Distance(_me.position, player.position) > attackDist)
         {
           // Beyond the activation distance every position axis and rotation is frozen, so the
           // hippo holds still.
-          GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ;
+          GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
           return;
         }
 
@@ -225,7 +225,7 @@ if (Vector3.Distance(_me.position, player.position) > attackDist)
 		
 	    // This full freeze lasts until the next Update, which sets constraints back to
 	    // FreezePositionY only.
-	    GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ;
+	    GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 		// The cast truncates toward zero, so each call lowers a whole value by one: 100 becomes
 		// 99, and 0 stays 0. Update calls this every frame within attackDist.
 		playerHealth.PlayerDie= (int)(playerHealth.PlayerDie - (0.001f));

@@ -177,7 +177,7 @@ if (Vector3.Distance(_me.position, player.position) > attackDist)
         {
           // Outside the activation distance all position axes and rotation are frozen, so the lion
           // stays in place.
-          GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ;
+          GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
           return;
         }
 			
@@ -212,7 +212,7 @@ if (Vector3.Distance(_me.position, player.position) > attackDist)
         model.GetComponent<Animation>().Play(attackAnim.name);
 	    // Only lasts for the rest of the frame, since the next Update resets constraints to
 	    // FreezePositionY.
-	    GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ;
+	    GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 		// The int cast truncates, so each frame within attackDist lowers a whole value by one: 50
 		// becomes 49, and 0 stays 0.
 		playerHealth.PlayerDie= (int)(playerHealth.PlayerDie - (0.001f));

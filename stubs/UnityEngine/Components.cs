@@ -64,7 +64,6 @@ namespace UnityEngine
 		FreezePositionX = 2,
 		FreezePositionY = 4,
 		FreezePositionZ = 8,
-		FreezeRotation = 112,
 		FreezeAll = 126
 	}
 
