@@ -100,21 +100,21 @@ public class playerHealth : MonoBehaviour
 		{
 			if(PlayerDie>0)
 			{
-				float fullHealth;
+				float healthBarWidth;
 				// At full health currentHealth stays 1200; otherwise it copies PlayerDie. For
 				// example, 600 HP on a 360-pixel-wide bar gives 0.5*360/1.23, about 146 pixels.
 				if(PlayerDie==1200)
 				{
-					fullHealth = ((currentHealth/1200)*btnHealthWidth)/1.23f;			
+					healthBarWidth = ((currentHealth/1200)*btnHealthWidth)/1.23f;			
 				}
 				else
 				{
 					currentHealth = PlayerDie;
-					fullHealth = ((currentHealth/1200)*btnHealthWidth)/1.23f;
+					healthBarWidth = ((currentHealth/1200)*btnHealthWidth)/1.23f;
 				}
 				// The height is negative (h - 1.6h), so the bar is drawn upward from its y
 				// position.
-				GUI.DrawTexture(new Rect(Screen.height*0.21f,(btnHealthY + btnHealthY*2),fullHealth,btnHealthHeight-btnHealthHeight*1.6f),clockFG);
+				GUI.DrawTexture(new Rect(Screen.height*0.21f,(btnHealthY + btnHealthY*2),healthBarWidth,btnHealthHeight-btnHealthHeight*1.6f),clockFG);
 				GUI.DrawTexture(new Rect(btnHealthX,(btnHealthY*2.5f),btnHealthWidth,btnHealthHeight),clockBG);
 				
 				

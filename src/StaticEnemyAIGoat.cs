@@ -136,10 +136,10 @@ public virtual void Attack (){
  {GetComponent<Animation>().CrossFade(patrolWalkAnimationList[Random.Range(0, patrolWalkAnimationList.GetLength(0))].name, 0.2f,PlayMode.StopAll);
  }
  public virtual void PlayRandomIdleAnimation()
- {string m_ss=PlayerPrefs.GetString("Sound Status");
+ {string soundStatus=PlayerPrefs.GetString("Sound Status");
 GetComponent<Animation>().CrossFade(patrolIdleAnimationList[Random.Range(0, patrolIdleAnimationList.GetLength(0))].name, 0.2f,PlayMode.StopAll);
 // A missing key reads as an empty string, so the sound plays by default.
-if(m_ss=="True" || m_ss==string.Empty){
+if(soundStatus=="True" || soundStatus==string.Empty){
 	  	GetComponent<AudioSource>().Play();
 }
 else{GetComponent<AudioSource>().Stop();}

@@ -119,10 +119,10 @@ public class StaticEnemyAIRhino : MonoBehaviour {
 						// keeps only the yaw so the model stays upright.
 						model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
 						model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
-						Vector3 tempForce = model.TransformDirection(0, 0, localSpeed);
+						Vector3 moveDirection = model.TransformDirection(0, 0, localSpeed);
 						// Moves localSpeed units per second along its facing through the
 						// rigidbody, so collisions still apply.
-						GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + tempForce * Time.deltaTime);
+						GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + moveDirection * Time.deltaTime);
 						model.GetComponent<Animation>().Play(runAnim.name);
 
 					}
@@ -150,8 +150,8 @@ public class StaticEnemyAIRhino : MonoBehaviour {
 		model.GetComponent<Animation>()[attackAnim.name].layer = 1;
 		model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
 		model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
-		Vector3 tempForce1 = model.TransformDirection(0, 0, localSpeed);
-		GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + tempForce1 * Time.deltaTime);
+		Vector3 moveDirection1 = model.TransformDirection(0, 0, localSpeed);
+		GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + moveDirection1 * Time.deltaTime);
 		isZombieRun = false;
 		// Only one ZombieHitPlayer call is pending at a time. It clears the flag, so this repeats
 		// about every 1.2 s.
@@ -180,8 +180,8 @@ public class StaticEnemyAIRhino : MonoBehaviour {
 		model.GetComponent<Animation>()[attackAnim.name].layer = 1;
 		model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
 		model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
-		Vector3 tempForce = model.TransformDirection(0, 0, localSpeed);
-		GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + tempForce * Time.deltaTime);
+		Vector3 moveDirection = model.TransformDirection(0, 0, localSpeed);
+		GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + moveDirection * Time.deltaTime);
 		model.GetComponent<Animation>().Play(runAnim.name);
 		isZombieRun = false;
 		if (!isZombieHit) {

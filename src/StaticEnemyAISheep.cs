@@ -100,10 +100,10 @@ public class StaticEnemyAISheep : MonoBehaviour {
 
 	public virtual void PlayRandomIdleAnimation() {
 		GetComponent<Animation>().CrossFade(patrolIdleAnimationList[Random.Range(0, patrolIdleAnimationList.GetLength(0))].name, 0.2f, PlayMode.StopAll);
-		string info = PlayerPrefs.GetString("Sound Status");
+		string soundStatus = PlayerPrefs.GetString("Sound Status");
 		// Sound plays when the stored status is "True" or has never been set. Any other value
 		// stops it.
-		if (info == "True" || info == string.Empty) {
+		if (soundStatus == "True" || soundStatus == string.Empty) {
 			GetComponent<AudioSource>().Play();
 		} else {
 			GetComponent<AudioSource>().Stop();
